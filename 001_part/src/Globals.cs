@@ -13,6 +13,16 @@ public class Globals : MonoBehaviour
     /// Starts at one so the first level is always playable.
     /// </summary>
     public static int levelsunlocked = 1;
+    public static int score;
+    public static int levelopen;
+    public static int panover;
+    /// <summary>
+    /// 0 while playing, 1 when the level is passed, 2 when it is failed.
+    /// </summary>
+    public static int LevelCompleted;
+    public static int OneStar;
+    public static int TwoStar;
+    public static int ThreeStar;
     
     #endregion
 }
