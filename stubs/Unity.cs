@@ -135,9 +135,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        /// <summary>The build settings: scene names by build index.</summary>
+        // The build settings, scene names by build index, and the host's call that fills a scene.
         public static string[] levels = { };
-        /// <summary>The host's call that fills the scene of a build index with its objects.</summary>
         public static Action<int> Fill;
         public static int loadedLevel;
         internal static int toLoad = -1;
@@ -155,7 +154,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>The frame loop, for the host.</summary>
+    // The frame loop, for the host.
     public static class Engine
     {
         public static readonly List<GameObject> Objects = new List<GameObject>();
@@ -219,7 +218,7 @@ namespace UnityEngine
         public static void Click(GameObject o)
         {
             if (o.active)
-                foreach (var m in o.components.OfType<MonoBehaviour>().ToList())
+                foreach (var m in o.components.OfType<MonoBehaviour>())
                     Call(m, "OnMouseDown");
         }
     }
