@@ -38,15 +38,16 @@ public static class Host
         else if (scene == 1)
         {
             new GameObject("Back").AddComponent<BackToMenu>();
-            var level1 = new GameObject("Level1");
-            level1.AddComponent<LoadLevel>().scenenumber = 2;
-            level1.AddComponent<SpriteRenderer>().sprite = open;
-            var level2 = new GameObject("Level2");
-            level2.AddComponent<LoadLevel>().scenenumber = 3;
-            level2.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "locked" };
-            var locked = level2.AddComponent<Locked>();
-            locked.number = 2;
-            locked.spriteImage = open;
+            // Level N is at build index N + 1, and its icon is unlocked from N on.
+            for (var number = 1; number <= 2; number++)
+            {
+                var icon = new GameObject("Level" + number);
+                icon.AddComponent<LoadLevel>().scenenumber = number + 1;
+                icon.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "locked" };
+                var locked = icon.AddComponent<Locked>();
+                locked.number = number;
+                locked.spriteImage = open;
+            }
         }
         else
         {
