@@ -60,7 +60,7 @@ public class JobTests
     [Fact]
     public void SavedProgressIsReadAtStart()
     {
-        Assert.Equal(0, Globals.levelsunlocked);
+        Assert.Equal(1, Globals.levelsunlocked);
         Pass(0);
         Globals.levelsunlocked = 1;
         Host.Start();

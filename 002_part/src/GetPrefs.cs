@@ -6,8 +6,8 @@ public class GetPrefs : MonoBehaviour
 {
     public virtual void Start()
     {
-        // Returns 0 when nothing has been saved yet.
-        Globals.levelsunlocked = PlayerPrefs.GetInt("LevelsUnlocked");
+        // Returns 1 when nothing has been saved yet, so the first level stays playable.
+        Globals.levelsunlocked = PlayerPrefs.GetInt("LevelsUnlocked", 1);
     }
 
     public virtual void Main()
