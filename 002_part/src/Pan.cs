@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
@@ -19,11 +18,8 @@ public class Pan : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
     {
-        float ab = 1f;
         float i = 0;
-        // rate is never read; the step is recomputed each frame so a panspeed change takes effect
-        // mid-pan.
-        var rate = Globals.panspeed / time / 2;
+        // The step is recomputed each frame so a panspeed change takes effect mid-pan.
         while (i < 1.0f)
         {
             i = i + Time.deltaTime * Globals.panspeed / time / 2;
@@ -31,12 +27,9 @@ public class Pan : MonoBehaviour
             yield return null;
         }
 
-        if (!(i < 1.0f))
-        {
-            // Marks the pan finished and puts panspeed back to 1 for the next pan.
-            Globals.panover = 1;
-            Globals.panspeed = (int)ab;
-        }
+        // Marks the pan finished and puts panspeed back to 1 for the next pan.
+        Globals.panover = 1;
+        Globals.panspeed = 1;
     }
 
     public virtual void Main()
