@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Watches Globals.LevelCompleted (1 passed, 2 failed) each frame and runs the matching
@@ -61,7 +58,6 @@ public class LevelManager : MonoBehaviour
         StartCoroutine_Auto(FreeScores());
     }
 
-    [System.Diagnostics.DebuggerHidden]
     public virtual System.Collections.IEnumerator FreeScores()
     {
         yield return new WaitForSeconds(0.3f);
@@ -91,7 +87,6 @@ public class LevelManager : MonoBehaviour
         }
     }
 
-    [System.Diagnostics.DebuggerHidden]
     public virtual System.Collections.IEnumerator LevelPassed()
     {
         yield return new WaitForSeconds(1);
@@ -129,7 +124,6 @@ public class LevelManager : MonoBehaviour
         replay.active = true;
     }
 
-    [System.Diagnostics.DebuggerHidden]
     public virtual System.Collections.IEnumerator LevelFailed()
     {
         yield return new WaitForSeconds(1);
