@@ -8,7 +8,7 @@ public class LoadLevel : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        // scenenumber is a build index, the same index the unlock value is compared against.
+        // scenenumber is the build index of the level to open.
         Application.LoadLevel(scenenumber);
     }
 
